@@ -27,6 +27,6 @@ namespace eyeControlSystem
         public static String programNameVersion = programName + " v." + version;
 
         // API url
-        public static String apiUrl = "https://portal.example/api/";
+        public static String apiUrl = Environment.GetEnvironmentVariable("EYE_API_URL") ?? "https://portal.example/api/";
     }
 }
