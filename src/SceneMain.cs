@@ -5,7 +5,6 @@ namespace eyeControlSystem
 {
     public partial class SceneMain : Form
     {
-        String token;
         String userId;
         String userName;
 
@@ -13,7 +12,6 @@ namespace eyeControlSystem
         {
             InitializeComponent();
 
-            this.token = token;
             this.userId = userId;
             this.userName = userName;
         }
