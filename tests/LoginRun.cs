@@ -55,16 +55,11 @@ namespace eyeControlSystem.Tests
 
         public String WaitFor(String name, Func<String, bool> ok) => WaitFor(() => Text(Login, name), ok);
 
-        public void Close()
+        public void Dispose()
         {
             if (uiThread.IsAlive)
                 Login.BeginInvoke(new MethodInvoker(Login.Close));
             uiThread.Join(20000);
-        }
-
-        public void Dispose()
-        {
-            Close();
             RemoveCard();
         }
     }
