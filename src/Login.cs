@@ -352,8 +352,8 @@ namespace eyeControlSystem
 
                                 this.Invoke(new MethodInvoker(() =>
                                 {
-                                    this.Hide();
                                     SceneMain fLoginSuccess = new SceneMain(token: Sb.ToString(), userId: ((JObject)card["fetch_assoc"])["id"].ToString(), userName: ((JObject)card["fetch_assoc"])["name"].ToString());
+                                    this.Hide();
                                     fLoginSuccess.ShowDialog();
                                     this.Show();
                                 }));
@@ -369,6 +369,10 @@ namespace eyeControlSystem
                         }
                     }
                 }
+
+                // 關閉 Login 後釋放讀卡器
+                if (Sys_IsOpen(g_hDevice))
+                    Sys_Close(ref g_hDevice);
             });
             usbThread.Start();
 
