@@ -111,7 +111,7 @@ namespace eyeControlSystem
 
                         if (dd == "")
                         {
-                            eRc = eyeControlSystem.Login.Sys_Open(ref g_hDevice, 0, 1046, 0x8020);
+                            eRc = Sys_Open(ref g_hDevice, 0, 1046, 0x8020);
 
                             if (eRc == 0)
                             {
@@ -342,7 +342,7 @@ namespace eyeControlSystem
 
                                 setLogInfo("", "雲端服務驗證成功，正在登入系統...", "己連接", "green");
                                 Sys_SetLight(g_hDevice, 0x02);
-                                System.Threading.Thread.Sleep(2000);
+                                Thread.Sleep(2000);
 
                                 picRfid.BeginInvoke(new MethodInvoker(() =>
                                 {
