@@ -93,8 +93,6 @@ namespace eyeControlSystem
                     {
                         JObject card;
 
-                        String dd = "";
-
                         int eRc;
                         StringBuilder strBuf = new StringBuilder();
 
@@ -109,89 +107,86 @@ namespace eyeControlSystem
                             }
                         }
 
-                        if (dd == "")
-                        {
-                            eRc = Sys_Open(ref g_hDevice, 0, 1046, 0x8020);
+                        eRc = Sys_Open(ref g_hDevice, 0, 1046, 0x8020);
 
+                        if (eRc == 0)
+                        {
+                            // 關閉內置天線
+                            eRc = Sys_SetAntenna(g_hDevice, 0);
                             if (eRc == 0)
                             {
-                                // 關閉內置天線
-                                eRc = Sys_SetAntenna(g_hDevice, 0);
+                                Sleep(5);
+
+                                eRc = Sys_InitType(g_hDevice, (byte)'A');
                                 if (eRc == 0)
                                 {
                                     Sleep(5);
 
-                                    eRc = Sys_InitType(g_hDevice, (byte)'A');
+                                    // 開啟內置天線
+                                    eRc = Sys_SetAntenna(g_hDevice, 1);
+                                    if (!powerON)
+                                    {
+                                        powerON = true;
+                                        Sys_SetLight(g_hDevice, 0x01);
+                                    }
+
                                     if (eRc == 0)
                                     {
-                                        Sleep(5);
+                                        byte Req_Code = 0x52;
 
-                                        // 開啟內置天線
-                                        eRc = Sys_SetAntenna(g_hDevice, 1);
-                                        if (!powerON)
+                                        UInt16 TagType = 0;
+                                        byte bcnt = 0x04;
+
+
+                                        byte[] pSnr = new byte[256];
+                                        byte len = 0xFF;
+                                        byte size = 0;
+                                        int rcCounter = 0;
+                                        for (rcCounter = 0; rcCounter < 2; rcCounter++)
                                         {
-                                            powerON = true;
-                                            Sys_SetLight(g_hDevice, 0x01);
-                                        }
-
-                                        if (eRc == 0)
-                                        {
-                                            byte Req_Code = 0x52;
-
-                                            UInt16 TagType = 0;
-                                            byte bcnt = 0x04;
-
-
-                                            byte[] pSnr = new byte[256];
-                                            byte len = 0xFF;
-                                            byte size = 0;
-                                            int rcCounter = 0;
-                                            for (rcCounter = 0; rcCounter < 2; rcCounter++)
+                                            eRc = TyA_Request(g_hDevice, Req_Code, ref TagType);
+                                            if (eRc == 0)
                                             {
-                                                eRc = TyA_Request(g_hDevice, Req_Code, ref TagType);
+                                                eRc = TyA_Anticollision(g_hDevice, bcnt, pSnr, ref len);
                                                 if (eRc == 0)
                                                 {
-                                                    eRc = TyA_Anticollision(g_hDevice, bcnt, pSnr, ref len);
+
+                                                    eRc = TyA_Select(g_hDevice, pSnr, len, ref size);
                                                     if (eRc == 0)
                                                     {
+                                                        strBuf = new StringBuilder();
+                                                        for (int i = 0; i < len; i++)
+                                                            strBuf.Append(HEX_CHAR[pSnr[i] >> 4 & 0x0F]).Append(HEX_CHAR[pSnr[i] & 0x0F]);
 
-                                                        eRc = TyA_Select(g_hDevice, pSnr, len, ref size);
-                                                        if (eRc == 0)
-                                                        {
-                                                            strBuf = new StringBuilder();
-                                                            for (int i = 0; i < len; i++)
-                                                                strBuf.Append(HEX_CHAR[pSnr[i] >> 4 & 0x0F]).Append(HEX_CHAR[pSnr[i] & 0x0F]);
-
-                                                            break;
-                                                        }
+                                                        break;
                                                     }
                                                 }
                                             }
                                         }
-                                        else
-                                        {
-                                            setLogInfo("LO84 Sys_SetAntenna failed", "讀卡器還未正確運作，嘗試重新連接讀卡器。", "未連接", "red");
-                                            continue;
-                                        }
                                     }
                                     else
                                     {
-                                        setLogInfo("LO87  Sys_InitType failed", "讀卡器還未正確運作，嘗試重新連接讀卡器。", "未連接", "red");
+                                        setLogInfo("LO84 Sys_SetAntenna failed", "讀卡器還未正確運作，嘗試重新連接讀卡器。", "未連接", "red");
                                         continue;
                                     }
                                 }
                                 else
                                 {
-                                    setLogInfo("LO90  Sys_SetAntenna failed", "讀卡器還未正確運作，嘗試重新連接讀卡器。", "未連接", "red");
+                                    setLogInfo("LO87  Sys_InitType failed", "讀卡器還未正確運作，嘗試重新連接讀卡器。", "未連接", "red");
                                     continue;
                                 }
-
                             }
                             else
                             {
-                                setLogInfo("LO93  Sys_Open failed", "讀卡器還未正確運作，嘗試重新連接讀卡器。", "未連接", "red");
+                                setLogInfo("LO90  Sys_SetAntenna failed", "讀卡器還未正確運作，嘗試重新連接讀卡器。", "未連接", "red");
                                 continue;
                             }
+
+                        }
+                        else
+                        {
+                            setLogInfo("LO93  Sys_Open failed", "讀卡器還未正確運作，嘗試重新連接讀卡器。", "未連接", "red");
+                            continue;
                         }
 
                         if (strBuf.ToString() == "" && !timKeepMsg.Enabled)
